@@ -18,5 +18,10 @@ public class EnemyInstantiationScript: MonoBehaviour {
 		gameObject.SendMessage ("playIdleAnimation");
 		
 	}
+
+	void playIdleAnimation()
+	{
+		GetComponentInChildren<Animator> ().Play ("Idle");
+	}
 	
 }

@@ -60,6 +60,7 @@ public class MatchSummaryManager : MonoBehaviour {
 	/// </summary>
 	void showContent(){
 		content.SetActive(true);
+		updateData();
 		displayRateUsDialog();
 	}
 	public void continueButtonClicked(){

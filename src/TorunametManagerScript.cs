@@ -57,7 +57,7 @@ public class TorunametManagerScript : MonoBehaviour
 				// Only indices 0 to 8 are drawn, so the team array needs at least nine entries.
 				int randomTeam = Random.Range (0, 9);
 				string var = tempArray [randomTeam];
-				if (!arrayOfTeams.Contains (var) && !var.Equals (ControllerScript.team1)) {
+				if (!arrayOfTeams.Contains (var) && !var.Equals (ControllerScript.getTeamNameInt (ControllerScript.team1))) {
 						arrayOfTeams.Add (var);
 						ControllerScript.team2 = randomTeam;
 						Debug.Log (ControllerScript.team1 + " VS " + ControllerScript.team2);
