@@ -105,10 +105,6 @@ namespace UnityEngine {
 			}
 			GameObject go = obj as GameObject;
 			if (go == null) {
-				Component component = obj as Component;
-				if (component != null) {
-					component.gameObject.components.Remove (component);
-				}
 				obj.destroyed = true;
 				return;
 			}
@@ -135,11 +131,7 @@ namespace UnityEngine {
 		/// Keeps the object's root through Application.LoadLevel.
 		/// </summary>
 		public static void DontDestroyOnLoad (Object target) {
-			GameObject go = target as GameObject;
-			if (go == null) {
-				go = ((Component)target).gameObject;
-			}
-			go.transform.root.gameObject.kept = true;
+			((GameObject)target).transform.root.gameObject.kept = true;
 		}
 	}
 }
