@@ -31,7 +31,7 @@ public class GameModeManager {
 		tornamentPlayingTeams.Clear ();
 		while (tornamentPlayingTeams.Count < tournamentTotalMatches) {
 			string team = teams [Random.Range (0, teams.Length)];
-			if (team != teams [ControllerScript.team1] && !tornamentPlayingTeams.Contains (team)) {
+			if (team != ControllerScript.getTeamNameInt (ControllerScript.team1) && !tornamentPlayingTeams.Contains (team)) {
 				tornamentPlayingTeams.Add (team);
 			}
 		}

@@ -9,9 +9,7 @@ public class MenuTests : SceneTest {
 
 	[Fact]
 	public void CoinsAlertShowsTheShortfallAndAsksForAVideo () {
-		GameObject ui = scene ("UI", "UI");
-		AdController ads = ui.AddComponent<AdController> ();
-		ui.SetActive (true);
+		AdController ads = uiRoot ().GetComponent<AdController> ();
 		wire (prefab ("SubMenus/CoinsAlertDialog").AddComponent<CoinsAlertDialog> ());
 		CoinsAlertDialog alert = ((GameObject)Object.Instantiate (Resources.Load ("SubMenus/CoinsAlertDialog"))).GetComponent<CoinsAlertDialog> ();
 		CoinsAlertDialog.requiredCoins = 30;
@@ -39,9 +37,7 @@ public class MenuTests : SceneTest {
 	}
 
 	MatchSummaryManager summary (int matchesPlayed) {
-		GameObject ui = scene ("UI", "UI");
-		ui.AddComponent<AdManager> ();
-		ui.SetActive (true);
+		uiRoot ();
 		PlayerPrefs.SetInt ("totalMatchesPlayed", matchesPlayed);
 		prefab ("SubMenus/RateUsDialog");
 		prefab ("SubMenus/MatchEndMenu_Quick");
@@ -88,9 +84,7 @@ public class MenuTests : SceneTest {
 
 	UserProfileData profile () {
 		scene ("Main Camera", "MainCamera").SetActive (true);
-		GameObject header = scene ("Header", "Header");
-		wire (header.AddComponent<HeaderMenuListener> ());
-		header.SetActive (true);
+		uiRoot ();
 		roster ();
 		prefab ("Menus/MainMenu");
 		GameObject selected = prefab ("Menus/PlayerSelectedMenu");

@@ -71,6 +71,20 @@ public abstract class SceneTest {
 	}
 
 	/// <summary>
+	/// The UI root with its ads and the header, as the menu scenes hold them.
+	/// </summary>
+	protected static GameObject uiRoot () {
+		GameObject ui = scene ("UI", "UI");
+		ui.AddComponent<AdManager> ();
+		ui.AddComponent<AdController> ();
+		GameObject header = child (ui, "Header");
+		header.tag = "Header";
+		wire (header.AddComponent<HeaderMenuListener> ());
+		ui.SetActive (true);
+		return ui;
+	}
+
+	/// <summary>
 	/// UFE's roster: Boxer0 to Boxer8, each with a model "Reborts/N".
 	/// </summary>
 	protected static void roster () {

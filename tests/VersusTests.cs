@@ -9,12 +9,7 @@ public class VersusTests : SceneTest {
 	VersusMenuListener versus (GameMode mode) {
 		UFE.gameMode = mode;
 		bridge ();
-		GameObject ui = scene ("UI", "UI");
-		ui.AddComponent<AdManager> ();
-		ui.SetActive (true);
-		GameObject header = scene ("Header", "Header");
-		wire (header.AddComponent<HeaderMenuListener> ());
-		header.SetActive (true);
+		uiRoot ();
 		wire (prefab ("SubMenus/CoinsAlertDialog").AddComponent<CoinsAlertDialog> ());
 		GameObject warmUp = prefab ("SubMenus/WarmUpPlayersMenu");
 		WarmUpPlayersMenuListener listener = warmUp.AddComponent<WarmUpPlayersMenuListener> ();
