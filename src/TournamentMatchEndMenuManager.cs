@@ -97,6 +97,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 				// Statics are reset before the scene loads so the main menu starts without
 				// tournament state.
 				GameConstants.SuddenDeathQuitAndResetStaticVariables ();
+				GameModeManager.tournamentQuitAndResetStaticVariables ();
 				Application.LoadLevel ("MainMenuScene");
 		}
 

@@ -174,8 +174,8 @@ public class TournamentTests : SceneTest {
 		Host.Step ();
 		Assert.Equal ("quit tournament?", openDialog ().descriptionLabel.text);
 		openDialog ().confirmButtonClicked ();
-		Assert.Equal (new object [] {MenuManager.MenuState.MAIN_MENU, 0, "MainMenuScene", 1f},
-			new object [] {MenuManager.state, GameConstants.suddenDeathMatchNumber, Application.loadedLevelName, Time.timeScale});
+		Assert.Equal (new object [] {MenuManager.MenuState.MAIN_MENU, 0, 0, "MainMenuScene", 1f},
+			new object [] {MenuManager.state, GameConstants.suddenDeathMatchNumber, GameModeManager.tournamentMatchNumber, Application.loadedLevelName, Time.timeScale});
 
 		Time.timeScale = 0;
 		menu.nextMatchButtonClicked ();
