@@ -120,7 +120,7 @@ namespace UnityEngine {
 			foreach (Component component in go.components) {
 				component.destroyed = true;
 				MonoBehaviour script = component as MonoBehaviour;
-				if (script != null && script.awoken) {
+				if (!ReferenceEquals (script, null) && script.awoken) {
 					Host.call (script, "OnDestroy");
 				}
 			}
