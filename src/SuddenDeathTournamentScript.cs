@@ -94,7 +94,8 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
         }
         else
         {
-			// Subscribed on every press, so repeated presses add the handler more than once.
+			// Removed first so that pressing again after closing the dialog subscribes only once.
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "you knockout all enemies, want to play again?";
 			AlertDialogManager.enableCloseButton = true;
@@ -114,5 +115,9 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 	private void restartSuddenDeathTournament(){
 		UFEBridgeScript.instance.mainMenuCalled ();
 		Destroy (this.transform.root.gameObject);
+	}
+
+	void OnDestroy(){
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 	}
 }

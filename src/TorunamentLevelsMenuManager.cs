@@ -61,7 +61,9 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 		public void backButtonClicked ()
 		{
 			// The handler is static, so OnDestroy removes it; without that a destroyed menu would
-			// still receive confirms.
+			// still receive confirms. Removed first so that pressing again after closing the dialog
+			// subscribes only once.
+			AlertDialogManager.AlertDialogConfirmButtonClicked -=AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked +=AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText = "are you sure you want to quit tournament ?";
 			AlertDialogManager.enableCloseButton = true;

@@ -77,8 +77,9 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 				if (GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches - 1) {
 						QuitTournament();
 				} else {
-						// Subscribed per click and removed only in OnDestroy, so repeated clicks
-						// add the handler several times.
+						// Removed first so that clicking again after closing the dialog subscribes
+						// only once; OnDestroy removes it too.
+						AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 						AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 						AlertDialogManager.descriptionText = "quit tournament?";
 						AlertDialogManager.enableCloseButton = true;

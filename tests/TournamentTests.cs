@@ -55,10 +55,29 @@ public class TournamentTests : SceneTest {
 		Host.Step ();
 		Assert.False (isOpen ("SubMenus/VersusMenu"));
 		Assert.Equal ("you knockout all enemies, want to play again?", openDialog ().descriptionLabel.text);
+		openDialog ().closeButtonClicked ();
+		menu.nextButtonClicked ();
+		Host.Step ();
 		openDialog ().confirmButtonClicked ();
 		Assert.Equal (0, UFEGameConstants.getKnockoutMatchNumber ());
 		Assert.True (isOpen ("Menus/MainMenu") && menu == null);
 		Assert.False (isOpen ("SubMenus/AlertDialog"));
+		Object.Destroy (GameObject.FindGameObjectWithTag ("Menus/MainMenu"));
+		Assert.False (isOpen ("Menus/MainMenu"));
+	}
+
+	[Fact]
+	public void ALadderLeftByBackAnswersNoLaterDialog () {
+		SuddenDeathTournamentScript menu = ladder (8);
+		menu.nextButtonClicked ();
+		Host.Step ();
+		openDialog ().closeButtonClicked ();
+		
+		menu.backButtonClicked ();
+		Object.Instantiate (Resources.Load ("SubMenus/AlertDialog"));
+		Host.Step ();
+		openDialog ().confirmButtonClicked ();
+		Assert.Equal (8, UFEGameConstants.getKnockoutMatchNumber ());
 	}
 
 	TorunamentLevelsMenuManager bracket () {
@@ -116,9 +135,14 @@ public class TournamentTests : SceneTest {
 		menu.backButtonClicked ();
 		Host.Step ();
 		Assert.Equal ("are you sure you want to quit tournament ?", openDialog ().descriptionLabel.text);
+		openDialog ().closeButtonClicked ();
+		menu.backButtonClicked ();
+		Host.Step ();
 		openDialog ().confirmButtonClicked ();
 		Assert.Equal (0, GameModeManager.tournamentMatchNumber + GameModeManager.tornamentPlayingTeams.Count);
 		Assert.True (isOpen ("Menus/TeamSelectMenu") && menu == null);
+		Object.Destroy (GameObject.FindGameObjectWithTag ("Menus/TeamSelectMenu"));
+		Assert.False (isOpen ("Menus/TeamSelectMenu"));
 	}
 
 	GameObject keeper () {
