@@ -72,7 +72,6 @@ public class TournamentTests : SceneTest {
 		menu.nextButtonClicked ();
 		Host.Step ();
 		openDialog ().closeButtonClicked ();
-		
 		menu.backButtonClicked ();
 		Object.Instantiate (Resources.Load ("SubMenus/AlertDialog"));
 		Host.Step ();
