@@ -30,7 +30,7 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 						// Played and current matches lose their cover (child 4) and show team and
 						// skill; later ones stay hidden as dashes.
 						if (i <= GameModeManager.tournamentMatchNumber) {
-								Destroy (child.gameObject.transform.GetChild (4).gameObject);
+								Destroy (child.GetChild (4).gameObject);
 								child.GetChild (2).GetChild (1).gameObject.GetComponent<UILabel> ().text = GameModeManager.tornamentPlayingTeams [i].ToString ();
 								child.GetChild (3).GetChild (1).gameObject.GetComponent<UILabel> ().text = GameModeManager.tournamentTeamsSkillLevelPercentage (i);				
 						} else {
@@ -42,7 +42,7 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 		Vector3 newPos = tournamentTeamContainer.transform.GetChild (GameModeManager.tournamentMatchNumber).GetChild (0).position;
 		// The arrow sits 0.28 units left of the current match's flag.
 		arrowPointingCurrentMatch.transform.position = new Vector3(newPos.x-0.28f, newPos.y, newPos.z);
-		iTween.ScaleFrom (arrowPointingCurrentMatch.gameObject, iTween.Hash ("x", 0.5f, "y", 0.5f, "z", 0.5f, "loopType", "loop", "isLocal", true, "Time", 0.6f));
+		iTween.ScaleFrom (arrowPointingCurrentMatch, iTween.Hash ("x", 0.5f, "y", 0.5f, "z", 0.5f, "loopType", "loop", "isLocal", true, "Time", 0.6f));
 
 		}
 		

@@ -30,7 +30,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 				if (GameModeManager.tournamentMatchNumber == GameModeManager.tournamentTotalMatches - 1 || !isPlayerWonMatch) {
 						Destroy (nextMatchButton);
 				} else {
-						iTween.MoveFrom (nextMatchButton.gameObject.transform.GetChild (0).gameObject, iTween.Hash ("y", 81, "loopType", "loop", "isLocal", true, "Time", 1f));
+						iTween.MoveFrom (nextMatchButton.transform.GetChild (0).gameObject, iTween.Hash ("y", 81, "loopType", "loop", "isLocal", true, "Time", 1f));
 				}
 		
 		

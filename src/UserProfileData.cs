@@ -53,7 +53,7 @@ public class UserProfileData : MonoBehaviour {
 	{
      
 		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera").transform;
-		camInit = mainCamera.transform.position;
+		camInit = mainCamera.position;
 		camFace = new Vector3 (-1.5f, 8f, -15f); 
 		camShirt = new Vector3 (-1.5f, 7f, -15f); 
 		camLegs = new Vector3 (-1.5f, 4f, -15f); 

@@ -65,8 +65,8 @@ public class VersusMenuListener : MonoBehaviour
 		UFE.config.player1Character = myInfo;
 
 		// Bars are scaled against 5000 life and 2000 gauge; life 2500 fills half the bar.
-		ownhealth.value =(float) myInfo.lifePoints/5000f;
-		ownGauge.value =(float) myInfo.maxGaugePoints/2000f;
+		ownhealth.value = myInfo.lifePoints/5000f;
+		ownGauge.value = myInfo.maxGaugePoints/2000f;
 		ownWeight.text = UFE.config.player1Character.physics.weight+" kg";
 
 		if (UFE.gameMode == GameMode.MapMode) {
@@ -76,8 +76,8 @@ public class VersusMenuListener : MonoBehaviour
 		} else if (UFE.gameMode == GameMode.KnockoutMode) {
 			UFE.config.characters [UFEBridgeScript.instance.enemyIndex].lifePoints = 1000 + (300 * (UFEGameConstants.getKnockoutMatchNumber () + 1));
 		}
-		enemyHealth.value = (float) UFE.config.characters [UFEBridgeScript.instance.enemyIndex].lifePoints/5000f;
-		enemyGauge.value = (float) UFE.config.characters [UFEBridgeScript.instance.enemyIndex].maxGaugePoints/2000f;
+		enemyHealth.value = UFE.config.characters [UFEBridgeScript.instance.enemyIndex].lifePoints/5000f;
+		enemyGauge.value = UFE.config.characters [UFEBridgeScript.instance.enemyIndex].maxGaugePoints/2000f;
 		enemyWeight.text = UFE.config.characters [UFEBridgeScript.instance.enemyIndex].physics.weight+" kg";
 
 		// Buttons are hidden once a stat reaches its cap so no more coins are spent on it.
@@ -111,7 +111,7 @@ public class VersusMenuListener : MonoBehaviour
 	
 	public void nextMatchButtonClicked ()
 	{
-		GameObject warmUpMenu = Instantiate(Resources.Load("SubMenus/WarmUpPlayersMenu")) as GameObject;
+		Instantiate(Resources.Load("SubMenus/WarmUpPlayersMenu"));
 		Destroy (this.transform.root.gameObject);
 	}
 	
@@ -142,7 +142,7 @@ public class VersusMenuListener : MonoBehaviour
 			GameConstants.updateCoins(GameConstants.getCoins () - 50);
 			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
 
-			ownhealth.value =(float) myInfo.lifePoints/5000f;
+			ownhealth.value = myInfo.lifePoints/5000f;
 		} else {
 			Instantiate(Resources.Load("SubMenus/CoinsAlertDialog"));
 			// The shortfall is set after the dialog is created, so the dialog must read it later
@@ -162,7 +162,7 @@ public class VersusMenuListener : MonoBehaviour
 			GameConstants.updateCoins(GameConstants.getCoins () - 100);
 			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
 			
-			ownGauge.value =(float) myInfo.maxGaugePoints/2000f;
+			ownGauge.value = myInfo.maxGaugePoints/2000f;
 		} else {
 			Instantiate(Resources.Load("SubMenus/CoinsAlertDialog"));
 			CoinsAlertDialog.requiredCoins = 100 - GameConstants.getCoins ();

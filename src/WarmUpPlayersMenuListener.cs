@@ -33,12 +33,12 @@ public class WarmUpPlayersMenuListener : MonoBehaviour{
 		mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 
 		player1.transform.localScale = Vector3.one *3f;
-		// Written as 0 - 7, the fighters stand at x = -7 and x = 7, both at z = -7.
-		player1.transform.localPosition = new Vector3(0  -7,0,0  -7);
+		// The fighters stand at x = -7 and x = 7, both at z = -7.
+		player1.transform.localPosition = new Vector3(-7,0,-7);
 		player1.transform.localRotation = Quaternion.Euler(0,90,0);
 
 		player2.transform.localScale = Vector3.one *3f;
-		player2.transform.localPosition = new Vector3(7,0,0  -7);
+		player2.transform.localPosition = new Vector3(7,0,-7);
 		player2.transform.localRotation =Quaternion.Euler(0,180,0);
 
         player1Name.text = GameConstants.getTempPlayerName();
@@ -48,7 +48,7 @@ public class WarmUpPlayersMenuListener : MonoBehaviour{
         // search the deep into the first player to find the head
         Transform player1Transform = SearchHierarchyForBone (player1.transform, "mixamorig:HeadTop_End");
 		if (player1Transform != null) {
-			mainCamera.GetComponent<CutSceneCamera>().target = player1Transform.transform;
+			mainCamera.GetComponent<CutSceneCamera>().target = player1Transform;
 			// Renaming the found bone means a later search for "mixamorig:HeadTop_End" in this
 			// hierarchy no longer matches it, so each head is targeted at most once.
 			player1Transform.name = "used";
@@ -68,7 +68,7 @@ public class WarmUpPlayersMenuListener : MonoBehaviour{
 
 		// Random.Range with int arguments excludes the upper bound, so Blend is one of 0 to 5,
 		// picking the warm-up variant.
-		anim1.SetFloat ("Blend", ((float)UnityEngine.Random.Range (0, 6)));
+		anim1.SetFloat ("Blend", UnityEngine.Random.Range (0, 6));
 		anim1.Play ("WarmupAnimation");
 
 		// The sequence is timed by Invoke: player 1 for 5 seconds, player 2 for 5 more, then
@@ -86,7 +86,7 @@ public class WarmUpPlayersMenuListener : MonoBehaviour{
         // search the deep into the second player to find the head
         Transform player2Transform = SearchHierarchyForBone (player2.transform, "mixamorig:HeadTop_End");
 		if (player2Transform != null) {
-			mainCamera.GetComponent<CutSceneCamera>().target = player2Transform.transform;
+			mainCamera.GetComponent<CutSceneCamera>().target = player2Transform;
 
 		} else {
 			Debug.Log (" bones not found. "); 
@@ -97,7 +97,7 @@ public class WarmUpPlayersMenuListener : MonoBehaviour{
 			anim2 = player2.AddComponent<Animator> ();
 		}
 
-		anim2.SetFloat ("Blend", ((float)UnityEngine.Random.Range (0, 6)));
+		anim2.SetFloat ("Blend", UnityEngine.Random.Range (0, 6));
 		anim2.Play ("WarmupAnimation");
         Invoke ("StartGame",5);
 	}
