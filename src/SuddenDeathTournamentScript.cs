@@ -27,36 +27,36 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 		if (UFEGameConstants.getKnockoutMatchNumber() <= (Players.Length)) {
 			Debug.Log(Players.Length);
 			for (int i=0; i<=(Players.Length-1); i++) {
-				UILabel[] tempReference = Players[i].GetComponentsInChildren<UILabel>();
+				UILabel[] labels = Players[i].GetComponentsInChildren<UILabel>();
 				// Character 0 is skipped; slot i shows character i+1.
-				tempReference[0].text = ""+UFE.config.characters[i+1].characterName;
+				labels[0].text = ""+UFE.config.characters[i+1].characterName;
 				// Slots are numbered in reverse, so the first slot shows the highest rank.
-				tempReference[1].text = ""+(Players.Length-i);
+				labels[1].text = ""+(Players.Length-i);
 			}
 
 			for (int i=0; i<=(Players.Length-1); i++) {
 
-				UILabel[] tempReference = Players[i].GetComponentsInChildren<UILabel>();
+				UILabel[] labels = Players[i].GetComponentsInChildren<UILabel>();
 
 				if (UFEGameConstants.getKnockoutMatchNumber() >=0) {
 
 					if (i < UFEGameConstants.getKnockoutMatchNumber()) {
-						tempReference [2].text = "K.O";
-						tempReference [2].fontSize = 120;
-						tempReference [2].color = Color.red;
-						tempReference [2].trueTypeFont = bloodyFonts;
-						tempReference [2].GetComponent<TweenRotation> ().enabled = true;
+						labels [2].text = "K.O";
+						labels [2].fontSize = 120;
+						labels [2].color = Color.red;
+						labels [2].trueTypeFont = bloodyFonts;
+						labels [2].GetComponent<TweenRotation> ().enabled = true;
 						// Collider off so knocked-out slots cannot be tapped.
 						Players [i].GetComponentInChildren<BoxCollider> ().enabled = false;
 
 					} else if (i == UFEGameConstants.getKnockoutMatchNumber()) {
 						Players [i].GetComponentInChildren<TweenColor> ().enabled = true;
 						Players [i].GetComponentInChildren<BoxCollider> ().enabled = true;
-						tempReference [2].text = "Fight";
+						labels [2].text = "Fight";
 
 					} else {
 						Players [i].GetComponentInChildren<BoxCollider> ().enabled = false;
-						tempReference [2].text = "Locked";
+						labels [2].text = "Locked";
 					}
 
 				}

@@ -52,13 +52,13 @@ public class TorunametManagerScript : MonoBehaviour
 
 		public void selectRandomTeamsForTournament ()
 		{
-				string[] tempArray = ControllerScript.getArrayOfTeams ();
+				string[] teams = ControllerScript.getArrayOfTeams ();
 
 				// Only indices 0 to 8 are drawn, so the team array needs at least nine entries.
 				int randomTeam = Random.Range (0, 9);
-				string var = tempArray [randomTeam];
-				if (!arrayOfTeams.Contains (var) && !var.Equals (ControllerScript.getTeamNameInt (ControllerScript.team1))) {
-						arrayOfTeams.Add (var);
+				string team = teams [randomTeam];
+				if (!arrayOfTeams.Contains (team) && !team.Equals (ControllerScript.getTeamNameInt (ControllerScript.team1))) {
+						arrayOfTeams.Add (team);
 						ControllerScript.team2 = randomTeam;
 						Debug.Log (ControllerScript.team1 + " VS " + ControllerScript.team2);
 				} else {

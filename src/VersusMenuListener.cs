@@ -129,8 +129,8 @@ public class VersusMenuListener : MonoBehaviour
 	
 	void randomEnemyCountry ()
 	{
-		int temp = Random.Range (1, ControllerScript.getArrayOfTeams ().Length);
-		team2Flag.spriteName = ControllerScript.getTeamNameInt (temp);
+		int randomTeam = Random.Range (1, ControllerScript.getArrayOfTeams ().Length);
+		team2Flag.spriteName = ControllerScript.getTeamNameInt (randomTeam);
 		
 	}
 
