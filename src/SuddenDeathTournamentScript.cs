@@ -86,8 +86,8 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 	
 	public void nextButtonClicked() {
 
-        // Below 8 completed matches the next fight starts; otherwise a replay prompt appears.
-        if (UFEGameConstants.getKnockoutMatchNumber() < 8)
+        // Until all the ladder's matches are won the next fight starts; then a replay prompt appears.
+        if (UFEGameConstants.getKnockoutMatchNumber() < GameConstants.suddenDeathTotalMatches)
         {
             Instantiate(Resources.Load("SubMenus/VersusMenu"));
             Destroy(this.transform.root.gameObject);
