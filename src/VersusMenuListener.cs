@@ -28,7 +28,7 @@ public class VersusMenuListener : MonoBehaviour
 		UFEBridgeScript.state = UFEBridgeScript.MenuState.VERSUS_MENU;
 		
 		if (UFE.gameMode == GameMode.KnockoutMode) {
-			UFEBridgeScript.instance.enemyIndex = UFEBridgeScript.instance.enemyIndex;
+			// The knockout ladder has already set enemyIndex.
 		} else if (UFE.gameMode == GameMode.MapMode) {
 			// In map mode the enemy cycles with level: level 11 gives 0, replaced by 5; level 14
 			// gives 3.
@@ -61,8 +61,6 @@ public class VersusMenuListener : MonoBehaviour
 		}
 
 		myInfo = UFE.config.player1Character;
-		
-		UFE.config.player1Character = myInfo;
 
 		// Bars are scaled against 5000 life and 2000 gauge; life 2500 fills half the bar.
 		ownhealth.value = myInfo.lifePoints/5000f;
